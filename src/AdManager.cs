@@ -36,6 +36,8 @@ public class AdManager : MonoBehaviour {
     public System.Collections.Generic.List<GameObject> imobileNativeAdObjList = new System.Collections.Generic.List<GameObject>();
     public System.Collections.Generic.List<GameObject> nendNativeAdObjList = new System.Collections.Generic.List<GameObject>();
 
+    public string serverNoticeUrl = "http://myappnotice.example/adType_index?appid=toypoodle&osname=android&version=1.4";
+
     AdTypeData adTypeData = new AdTypeData();
     bool isSwapVideoAd = false;
 
@@ -61,7 +63,7 @@ public class AdManager : MonoBehaviour {
     }
 
     void InitBanner() {
-        Debug.Log("InitBanner:" + adTypeData.inst_type);
+        Debug.Log("InitBanner:" + adTypeData.banner_type);
         switch (adTypeData.banner_type) {
             case "imobile":
                 Instantiate(imobileBannerPrefab);
@@ -221,8 +223,6 @@ public class AdManager : MonoBehaviour {
     /// JSONファイルのダウンロード
     /// </summary>
     IEnumerator GetJson(System.Action<AdTypeData> callback) {
-        string serverNoticeUrl = "http://myappnotice.example/adType_index?appid=toypoodle&osname=android&version=1.4";
-
         WWW www = new WWW(serverNoticeUrl);
 
         yield return www;
