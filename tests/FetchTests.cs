@@ -8,6 +8,7 @@ public class FetchTests : SceneTest {
     public void StartCreatesTheNetworksThatTheSettingNames() {
         Start("""{"banner_type":"imobile","inst_type":"admob","videoad_type":"maio","nativead_type":"nend","dialogad_type":"native"}""");
         Program.RunFrames(1);
+        Assert.Contains("InitBanner:imobile", log.ToString());
         Assert.Contains("banner_type:imobile inst_type:admob videoad_type:maio nativead_type:nend dialogad_type:native", log.ToString());
         Assert.Contains("[i-mobile] AdTypeBanner at AdAlignCenter AdValignBottom YOUR_IMOBILE_BANNER_SPOT_ID shown", log.ToString());
         Assert.Null(GameObject.Find("nend banner(Clone)"));
