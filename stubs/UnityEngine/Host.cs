@@ -54,7 +54,7 @@ namespace UnityEngine {
                 }
                 Call(c, "Update");
             }
-            foreach (Coroutine c in running.Where(c => c.owner.gameObject.activeSelf && !c.owner.destroyed)) {
+            foreach (Coroutine c in running.Where(c => c.owner.gameObject.activeSelf)) {
                 if (!(c.routine.Current is WWW www && !www.isDone) && (c.wait -= deltaTime) <= 0) {
                     Step(c);
                 }
