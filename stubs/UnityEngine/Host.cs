@@ -32,9 +32,9 @@ namespace UnityEngine {
         }
 
         /// <summary>
-        /// Runs one frame as Unity does: what stand-ins left for it, Awake on new components, Start
-        /// before their first Update, Update, then the coroutines that are due. Inactive objects get
-        /// none of these.
+        /// Runs one frame as Unity does: what stand-ins left for it, Awake on new MonoBehaviours,
+        /// Start before their first Update, Update, then the coroutines that are due. Inactive objects
+        /// get none of these.
         /// </summary>
         public static void RunFrame(float deltaTime) {
             Time.deltaTime = deltaTime;
@@ -42,12 +42,12 @@ namespace UnityEngine {
             List<Action> due = nextFrame.ToList();
             nextFrame.Clear();
             due.ForEach(action => Call(action, "Invoke"));
-            List<Component> components = GameObject.scene.SelectMany(o => o.components).ToList();
-            foreach (Component c in components.Where(c => !c.awoken && c.gameObject.activeSelf)) {
+            List<MonoBehaviour> behaviours = GameObject.scene.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+            foreach (MonoBehaviour c in behaviours.Where(c => !c.awoken && c.gameObject.activeSelf)) {
                 c.awoken = true;
                 Call(c, "Awake");
             }
-            foreach (Component c in components.Where(c => c.awoken && c.gameObject.activeSelf)) {
+            foreach (MonoBehaviour c in behaviours.Where(c => c.awoken && c.gameObject.activeSelf)) {
                 if (!c.started) {
                     c.started = true;
                     Call(c, "Start");

@@ -91,7 +91,6 @@ namespace UnityEngine {
 
     public class Component : Object {
         public GameObject gameObject;
-        internal bool awoken, started;
 
         public Transform transform {
             get { return gameObject.GetComponent<Transform>(); }
@@ -109,6 +108,8 @@ namespace UnityEngine {
     }
 
     public class MonoBehaviour : Component {
+        internal bool awoken, started;
+
         /// <summary>
         /// Runs the routine to its first yield; the frames go on with the rest.
         /// </summary>
