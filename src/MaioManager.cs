@@ -26,18 +26,17 @@ public class MaioManager : MonoBehaviour {
 
     private Action<bool> showCallback = null;
     /// <summary>
-    /// showResult is never reset to false, so after one finished video every later close reports
-    /// success.
+    /// Set when the current video finishes; each show starts it at false.
     /// </summary>
     private bool showResult = false;
 
     public void Init(string maioId) {
-        AndroidJavaClass maio = new AndroidJavaClass("maiounitysample.maiounitylibrary.MaioBridge");
+        using AndroidJavaClass maio = new AndroidJavaClass("maiounitysample.maiounitylibrary.MaioBridge");
         maio.CallStatic("init", maioId, this.gameObject.name);
     }
 
     public bool IsReady() {
-        AndroidJavaClass maio = new AndroidJavaClass("maiounitysample.maiounitylibrary.MaioBridge");
+        using AndroidJavaClass maio = new AndroidJavaClass("maiounitysample.maiounitylibrary.MaioBridge");
         return maio.CallStatic<bool>("canShow");
     }
 
@@ -46,7 +45,8 @@ public class MaioManager : MonoBehaviour {
             AudioManager.Instance.PauseBgm();
 
             showCallback = callback;
-            AndroidJavaClass maio = new AndroidJavaClass("maiounitysample.maiounitylibrary.MaioBridge");
+            showResult = false;
+            using AndroidJavaClass maio = new AndroidJavaClass("maiounitysample.maiounitylibrary.MaioBridge");
             maio.CallStatic("show");
         } else {
             Dialog.ShowTitleDialog("動画の読み込みに失敗しました");

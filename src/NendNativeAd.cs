@@ -44,6 +44,7 @@ public class NendNativeAd : MonoBehaviour {
                 hideTimer += Time.deltaTime;
                 if(hideTimer >= hideSec)
                 {
+                    viewObj.SetActive(false);
                     isShowing = false;
                     hideTimer = 0;
                     // After hiding, the countdown restarts from reloadSec; with reloadSec 0 no

@@ -50,7 +50,9 @@ public class NativeAdTests : SceneTest {
         nendPanel.hideSec = 1;
         nendPanel.reloadSec = 2;
         Program.RunFrames(30, () => Count("[nend] native ad loaded") == 1);
-        Program.RunFrames(2.9f);
+        Program.RunFrames(1.1f);
+        Assert.False(nendPanel.viewObj.activeSelf);
+        Program.RunFrames(1.8f);
         Assert.Equal(1, Count("[nend] native ad loaded"));
         Program.RunFrames(0.2f);
         Assert.Equal(2, Count("[nend] native ad loaded"));

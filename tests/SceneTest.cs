@@ -28,6 +28,7 @@ public abstract class SceneTest {
         Advertisement.result = ShowResult.Finished;
         MaioBridge.ready = true;
         MaioBridge.fails = false;
+        MaioBridge.skips = false;
         MaioBridge.gameObjectName = null;
         Console.SetOut(log);
     }

@@ -24,6 +24,19 @@ public class VideoTests : SceneTest {
     }
 
     [Fact]
+    public void MaioReportsALaterVideoClosedBeforeTheEndAsNotWatched() {
+        Start("""{"videoad_type":"maio"}""");
+        bool? watched = null;
+        adManager.ShowVideoAd((result) => watched = result);
+        Program.RunFrames(Program.FrameTime);
+        Assert.True(watched);
+        MaioBridge.skips = true;
+        adManager.ShowVideoAd((result) => watched = result);
+        Program.RunFrames(Program.FrameTime);
+        Assert.False(watched);
+    }
+
+    [Fact]
     public void IsVideoAdReadySwitchesToTheOtherNetworkOnce() {
         Advertisement.isSupported = false;
         Start("""{"videoad_type":"unityads"}""");
