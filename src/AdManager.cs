@@ -156,11 +156,12 @@ public class AdManager : MonoBehaviour {
     /// インタースティシャル広告を出す 頻度を指定できる(sec秒後に)
     /// </summary>
     public void ShowInst(int perCount = 1, float delay = 0) {
-        // The counter resets only inside the delayed callback, so calls made during the delay keep
-        // counting and each can queue another show. With perCount 3 every third call shows.
+        // The counter resets when a show is queued, so calls made during the delay count toward the
+        // next show. With perCount 3 every third call shows.
         this.interstitialShowCount++;
         if (this.interstitialShowCount >= perCount) {
             Debug.Log("ShowInst:" + adTypeData.inst_type);
+            this.interstitialShowCount = 0;
             InstantTimer.Instance.Wait(delay, () => {
                 switch (adTypeData.inst_type) {
                     case "imobile":
@@ -175,7 +176,6 @@ public class AdManager : MonoBehaviour {
                         if (nendInst != null) nendInst.Show();
                         break;
                 }
-                this.interstitialShowCount = 0;
             });
         }
     }
@@ -223,7 +223,7 @@ public class AdManager : MonoBehaviour {
     /// JSONファイルのダウンロード
     /// </summary>
     IEnumerator GetJson(System.Action<AdTypeData> callback) {
-        WWW www = new WWW(serverNoticeUrl);
+        using WWW www = new WWW(serverNoticeUrl);
 
         yield return www;
         // エラーもなく、内容も空ではない場合

@@ -18,6 +18,7 @@ public class AdmobInterstitial : MonoBehaviour {
         // A request made here is still loading when Show runs on the next line, so that call may
         // show nothing.
         if (!interstitial.IsLoaded()) {
+            interstitial.Destroy();
             RequestInterstitial();
         }
         interstitial.Show();

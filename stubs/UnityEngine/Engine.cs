@@ -68,7 +68,7 @@ namespace UnityEngine {
     /// <summary>
     /// Hands CallStatic on to the C# stand-in of the Java class, a type of the same full name.
     /// </summary>
-    public class AndroidJavaClass {
+    public class AndroidJavaClass : IDisposable {
         readonly Type type;
 
         public AndroidJavaClass(string className) {
@@ -82,13 +82,19 @@ namespace UnityEngine {
         public T CallStatic<T>(string methodName, params object[] args) {
             return (T)type.GetMethod(methodName).Invoke(null, args);
         }
+
+        /// <summary>
+        /// Holds no Java reference here, so there is nothing to release.
+        /// </summary>
+        public void Dispose() {
+        }
     }
 
     /// <summary>
     /// A real HTTP GET of url: error is null on success, and a message on a failed connection or a
     /// status that is not 2xx.
     /// </summary>
-    public class WWW {
+    public class WWW : IDisposable {
         static readonly HttpClient client = new HttpClient();
         readonly Task<string> body;
 
@@ -112,6 +118,12 @@ namespace UnityEngine {
 
         public string error {
             get { return body.IsFaulted ? body.Exception.InnerException.Message : null; }
+        }
+
+        /// <summary>
+        /// The shared HttpClient holds the connection, so there is nothing to release.
+        /// </summary>
+        public void Dispose() {
         }
     }
 }
