@@ -106,7 +106,6 @@ public class IMobileNativeAd : MonoBehaviour {
         float timer = 0;
         int textNum = 1;
         string allText = AdTitle.text;
-        string dispText = "";
 
         AdTitle.text = "";
 
