@@ -9,10 +9,8 @@ public class IMobileBanner : MonoBehaviour {
 
     void Start() {
         bool autoResizeMode = false;
-        ids = new IMobileAdIds();
-        // The Android ids always replace the new instance; iOSIMobileAdIds is not read.
+        // Only the Android ids are used; iOSIMobileAdIds is not read.
         ids = AnIMobileAdIds;
-        autoResizeMode = false;
         IMobileSdkAdsUnityPlugin.registerInline(ids.partnerId, ids.mediaId, ids.spotId);
         IMobileSdkAdsUnityPlugin.start(ids.spotId);
         IMobileSdkAdsUnityPlugin.show(ids.spotId,

@@ -8,7 +8,6 @@ public class IMobileInterstitial : MonoBehaviour {
     private IMobileAdIds ids = new IMobileAdIds();
 
     void Start() {
-        ids = new IMobileAdIds();
         // Only AnIMobileAdIds is used, so it must be set in the inspector or Start reads fields of
         // null.
         ids = AnIMobileAdIds;

@@ -49,7 +49,6 @@ public class IMobileNativeAd : MonoBehaviour {
 
     void Init() {
         isInit = true;
-        ids = new IMobileAdIds();
         ids = AnIMobileAdIds;
 
         IMobileSdkAdsUnityPlugin.registerInline(ids.partnerId, ids.mediaId, ids.spotId);

@@ -6,9 +6,8 @@ public class NendInterstitial : MonoBehaviour {
     public NendAdIds AnNendIds;
 
     void Start() {
-        NendAdIds ids = new NendAdIds();
         // Only the Android ids are used; the load must finish before Show can display the ad.
-        ids = AnNendIds;
+        NendAdIds ids = AnNendIds;
         //設定終わったらSHOW()を呼び出せば出せる
         NendUnityPlugin.AD.NendAdInterstitial.Instance.Load(ids.API_KEY, ids.SPOT_ID);
     }
