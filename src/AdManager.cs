@@ -89,7 +89,7 @@ public class AdManager : MonoBehaviour {
                 admobInst = admobObj.GetComponent<AdmobInterstitial>();
                 break;
             default:
-                GameObject nendObj = (GameObject)Instantiate(nendInstPrefab);
+                GameObject nendObj = Instantiate(nendInstPrefab);
                 nendInst = nendObj.GetComponent<NendInterstitial>();
                 break;
         }
