@@ -71,7 +71,7 @@ public class IMobileNativeAd : MonoBehaviour {
             AdTitle.text = title;
             AdDescription.text = ad.AdDescription;
             AdSponcered.text = ad.AdSponserd;
-            AdImage.texture = (Texture)ad.AdImage;
+            AdImage.texture = ad.AdImage;
 
             if (isUseImageEffect) {
                 PlayImageUtScale();
