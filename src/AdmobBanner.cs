@@ -18,8 +18,7 @@ public class AdmobBanner : MonoBehaviour {
     //パネルを作成しその中身を記入
     private void CreateBanner() {
         bannerView = new BannerView(adId, AdSize.Banner, AdPosition.Bottom);
-        AdRequest.Builder adRequestBuilder = new AdRequest.Builder();
-        AdRequest adRequest = adRequestBuilder.Build();
+        AdRequest adRequest = new AdRequest.Builder().Build();
         this.bannerView.LoadAd(adRequest);
         // The handler is attached after LoadAd, so a load that completes synchronously would not
         // set isBannerShowing.

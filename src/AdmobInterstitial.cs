@@ -26,8 +26,7 @@ public class AdmobInterstitial : MonoBehaviour {
 
     private void RequestInterstitial() {
         this.interstitial = new InterstitialAd(adId);
-        AdRequest.Builder adRequestBuilder = new AdRequest.Builder();
-        AdRequest adRequest = adRequestBuilder.Build();
+        AdRequest adRequest = new AdRequest.Builder().Build();
         this.interstitial.LoadAd(adRequest);
 
         // A fresh InterstitialAd is made per request, so the close handler is bound to each new
