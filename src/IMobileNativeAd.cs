@@ -77,7 +77,7 @@ public class IMobileNativeAd : MonoBehaviour {
                 PlayImageUtScale();
             }
             if (isUseTextEffect) {
-                StartCoroutine(PlayTextAnimaiton());
+                StartCoroutine(PlayTextAnimation());
             }
 
             ad.setClickListener(AdImage.gameObject);
@@ -101,7 +101,7 @@ public class IMobileNativeAd : MonoBehaviour {
     /// Reveals the title one character at least every 0.1 s; an empty title throws on Substring(0,
     /// 1).
     /// </summary>
-    IEnumerator PlayTextAnimaiton() {
+    IEnumerator PlayTextAnimation() {
         float timer = 0;
         int textNum = 1;
         string allText = AdTitle.text;

@@ -94,13 +94,13 @@ public class NendNativeAd : MonoBehaviour {
         hideTimer = 0;
 
         //最初見せてた部分をタイトルに
-        StartCoroutine(PlayTextAnimaiton());
+        StartCoroutine(PlayTextAnimation());
     }
 
     /// <summary>
     /// タイトルを出す部分のアニメーションをさせてタイトルを出す
     /// </summary> 
-    IEnumerator PlayTextAnimaiton() {
+    IEnumerator PlayTextAnimation() {
         // Waits so the rendered title text is in place before it is read.
         yield return new WaitForSeconds(0.1f);
         float timer = 0;
